@@ -350,7 +350,7 @@ public class b : MonoBehaviour
 
 	public virtual void ScoreBooster()
 	{
-		int num = PlayerPrefs.GetInt("RemainingScoreBooster") + 1;
+		int num = PlayerPrefs.GetInt("RemainingScoreBooster", 3) + 1;
 		PlayerPrefs.SetInt("RemainingScoreBooster", num);
 	}
 
