@@ -140,6 +140,9 @@ public class GameplayTests
 		Assert.Contains("log: Ads: interstitial opened", shown);
 		Assert.Contains("no button calls ResumeButton", game.Do("click ResumeButton"));
 		Assert.Contains("log: Ads: interstitial opened", game.Do("click MoreGamesButton"));
+		game.Do("click ExitButton");
+		Assert.Equal("Startup", Scene);
+		game.Load("Levels");
 		game.Do("click NewGameButton");
 		Assert.Equal("Startup", Scene);
 	}
