@@ -127,7 +127,7 @@ public class Host
 
 	void Wait(float seconds)
 	{
-		for (float t = 0f; t < seconds && !Engine.quit; t += Time.fixedDeltaTime)
+		for (int frame = (int)Math.Round(seconds / Time.fixedDeltaTime); frame > 0 && !Engine.quit; frame--)
 		{
 			Engine.Frame();
 		}
