@@ -148,7 +148,7 @@ public class Host
 					TextMesh t => t.text,
 					Image i when i.sprite != null => "[" + i.sprite.name + "]",
 					SpriteRenderer s when s.sprite != null => "[" + s.sprite.name + "] at " + o.transform.position + " scale " + o.transform.localScale,
-					Renderer r when r.material.mainTexture != null => "[" + r.material.mainTexture.name + "]",
+					Renderer r when r.material.mainTexture != null => "[" + r.material.mainTexture.name + "] at " + o.transform.position,
 					_ => ""
 				};
 				if (shown != "")
