@@ -32,8 +32,6 @@ namespace UnityEngine
 			return (T)copies[original];
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate<Object>(original, position, rotation);
-
 		public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
 
 		public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
@@ -186,8 +184,6 @@ namespace UnityEngine
 			get => parent == null ? localPosition : parent.position + localPosition;
 			set => localPosition = parent == null ? value : value - parent.position;
 		}
-
-		public int childCount => children.Count;
 
 		public Transform GetChild(int index) => children[index];
 
