@@ -51,6 +51,7 @@ public class Host
 			case "key":
 				Input.Tap(Enum.Parse<KeyCode>(word[1]));
 				Engine.Frame();
+				Engine.Frame();
 				break;
 			case "gui":
 				GUI.pressed = word[1];
