@@ -23,7 +23,7 @@ public class StoreTests
 		game.Do("click BackButton");
 		Assert.Equal("Startup", Scene);
 		game.Do("click StoreButton");
-		game.Do("key Escape");
+		Assert.DoesNotContain("ARE YOU SURE", game.Do("key Escape"));
 		Assert.Equal("Startup", Scene);
 	}
 

@@ -19,7 +19,7 @@ public class CoinShop : MonoBehaviour
 
 	private void Update()
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			Application.LoadLevel("Store");
 		}
