@@ -159,11 +159,11 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void TheStageAfterAClearedOneGetsShieldAndBombAndEveryFourthIsABonus()
+	public void TheStageAfterAClearedOneGetsShieldAndFromTheModesLevelBombAndEveryFourthIsABonus()
 	{
 		var game = new Game("LastLoadedLevel=2 Level=1 Score=50");
 		game.Load("Levels");
-		Assert.Equal(new[] { 1, 1, 0 }, new[] { Int("isShield"), Int("isBomb"), Int("isBonus") });
+		Assert.Equal(new[] { 1, 0, 0 }, new[] { Int("isShield"), Int("isBomb"), Int("isBonus") });
 
 		game = new Game("LastLoadedLevel=2 Level=3 Score=600");
 		game.Load("Levels");

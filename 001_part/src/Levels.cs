@@ -35,6 +35,7 @@ public class Levels : MonoBehaviour
         if (level == 1)
         {
             target = 50;
+            bombLevel = (lastLoaded == 1 || lastLoaded == 4) ? 4 : (lastLoaded == 2 || lastLoaded == 5) ? 3 : 2;
         }
         else
         {
