@@ -98,9 +98,9 @@ public class ClassicSelectLevel : MonoBehaviour
 		PlayerPrefs.SetInt("LevelEndScore", 0);
 		PlayerPrefs.SetInt("Target", 50);
 		PlayerPrefs.SetInt("TimeLimit", 60);
-		PlayerPrefs.GetInt("isBomb", 0);
-		PlayerPrefs.GetInt("isShield", 0);
-		PlayerPrefs.GetInt("isBonus", 0);
+		PlayerPrefs.SetInt("isBomb", 0);
+		PlayerPrefs.SetInt("isShield", 0);
+		PlayerPrefs.SetInt("isBonus", 0);
 		if (this.remainingScoreBooster > 0)
 		{
 			this.easyScoreDialog = 1;
@@ -137,9 +137,9 @@ public class ClassicSelectLevel : MonoBehaviour
 			PlayerPrefs.SetInt("LevelEndScore", 0);
 			PlayerPrefs.SetInt("Target", 50);
 			PlayerPrefs.SetInt("TimeLimit", 60);
-			PlayerPrefs.GetInt("isBomb", 0);
-			PlayerPrefs.GetInt("isShield", 0);
-			PlayerPrefs.GetInt("isBonus", 0);
+			PlayerPrefs.SetInt("isBomb", 0);
+			PlayerPrefs.SetInt("isShield", 0);
+			PlayerPrefs.SetInt("isBonus", 0);
 			if (this.remainingScoreBooster > 0)
 			{
 				this.mediumScoreDialog = 1;
@@ -177,9 +177,9 @@ public class ClassicSelectLevel : MonoBehaviour
 			PlayerPrefs.SetInt("LevelEndScore", 0);
 			PlayerPrefs.SetInt("Target", 50);
 			PlayerPrefs.SetInt("TimeLimit", 60);
-			PlayerPrefs.GetInt("isBomb", 0);
-			PlayerPrefs.GetInt("isShield", 0);
-			PlayerPrefs.GetInt("isBonus", 0);
+			PlayerPrefs.SetInt("isBomb", 0);
+			PlayerPrefs.SetInt("isShield", 0);
+			PlayerPrefs.SetInt("isBonus", 0);
 			if (this.remainingScoreBooster > 0)
 			{
 				this.hardScoreDialog = 1;

@@ -90,9 +90,9 @@ public class Startup : MonoBehaviour
         PlayerPrefs.SetInt("LevelEndScore", 0);
         PlayerPrefs.SetInt("Target", 50);
         PlayerPrefs.SetInt("TimeLimit", 60);
-        PlayerPrefs.GetInt("isBomb", 0);
-        PlayerPrefs.GetInt("isShield", 0);
-        PlayerPrefs.GetInt("isBonus", 0);
+        PlayerPrefs.SetInt("isBomb", 0);
+        PlayerPrefs.SetInt("isShield", 0);
+        PlayerPrefs.SetInt("isBonus", 0);
         GetComponent<AudioSource>().PlayOneShot(ButtonSound);
         PlayerPrefs.SetInt("TotalBottles", totalBottles);
 
@@ -124,9 +124,9 @@ public class Startup : MonoBehaviour
             PlayerPrefs.SetInt("LevelEndScore", 0);
             PlayerPrefs.SetInt("Target", 50);
             PlayerPrefs.SetInt("TimeLimit", 60);
-            PlayerPrefs.GetInt("isBomb", 0);
-            PlayerPrefs.GetInt("isShield", 0);
-            PlayerPrefs.GetInt("isBonus", 0);
+            PlayerPrefs.SetInt("isBomb", 0);
+            PlayerPrefs.SetInt("isShield", 0);
+            PlayerPrefs.SetInt("isBonus", 0);
             GetComponent<AudioSource>().PlayOneShot(ButtonSound);
             PlayerPrefs.SetInt("TotalBottles", totalBottles);
 
@@ -141,9 +141,9 @@ public class Startup : MonoBehaviour
         PlayerPrefs.SetInt("LevelEndScore", 0);
         PlayerPrefs.SetInt("Target", 50);
         PlayerPrefs.SetInt("TimeLimit", 60);
-        PlayerPrefs.GetInt("isBomb", 0);
-        PlayerPrefs.GetInt("isShield", 0);
-        PlayerPrefs.GetInt("isBonus", 0);
+        PlayerPrefs.SetInt("isBomb", 0);
+        PlayerPrefs.SetInt("isShield", 0);
+        PlayerPrefs.SetInt("isBonus", 0);
         GetComponent<AudioSource>().PlayOneShot(ButtonSound);
         PlayerPrefs.SetInt("TotalBottles", totalBottles);
 

@@ -88,9 +88,9 @@ public class WindSelectLevel : MonoBehaviour {
 		PlayerPrefs.SetInt ("LevelEndScore", 0);
 		PlayerPrefs.SetInt ("Target", 50);
 		PlayerPrefs.SetInt ("TimeLimit", 60);
-		PlayerPrefs.GetInt ("isBomb", 0);
-		PlayerPrefs.GetInt ("isShield", 0);
-		PlayerPrefs.GetInt ("isBonus", 0);
+		PlayerPrefs.SetInt ("isBomb", 0);
+		PlayerPrefs.SetInt ("isShield", 0);
+		PlayerPrefs.SetInt ("isBonus", 0);
 
 		if (remainingScoreBooster > 0) 
 		{
@@ -132,9 +132,9 @@ public class WindSelectLevel : MonoBehaviour {
 			PlayerPrefs.SetInt ("LevelEndScore", 0);
 			PlayerPrefs.SetInt ("Target", 50);
 			PlayerPrefs.SetInt ("TimeLimit", 60);
-			PlayerPrefs.GetInt ("isBomb", 0);
-			PlayerPrefs.GetInt ("isShield", 0);
-			PlayerPrefs.GetInt ("isBonus", 0);
+			PlayerPrefs.SetInt ("isBomb", 0);
+			PlayerPrefs.SetInt ("isShield", 0);
+			PlayerPrefs.SetInt ("isBonus", 0);
 
 			if (remainingScoreBooster > 0) 
 			{
@@ -176,9 +176,9 @@ public class WindSelectLevel : MonoBehaviour {
 			PlayerPrefs.SetInt ("LevelEndScore", 0);
 			PlayerPrefs.SetInt ("Target", 50);
 			PlayerPrefs.SetInt ("TimeLimit", 60);
-			PlayerPrefs.GetInt ("isBomb", 0);
-			PlayerPrefs.GetInt ("isShield", 0);
-			PlayerPrefs.GetInt ("isBonus", 0);
+			PlayerPrefs.SetInt ("isBomb", 0);
+			PlayerPrefs.SetInt ("isShield", 0);
+			PlayerPrefs.SetInt ("isBonus", 0);
 
 			if (remainingScoreBooster > 0) 
 			{
