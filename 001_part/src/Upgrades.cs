@@ -197,7 +197,7 @@ public class Upgrades : MonoBehaviour {
 		case 50:
 			// Each case's price here and the matching price text in Update are separate literals,
 			// so a price change has to be made in both places.
-			if(totalBottles>1000)
+			if(totalBottles>=1000)
 			{
 				stoneSpeed = 75;
 				PlayerPrefs.SetInt("StoneSpeed",stoneSpeed);
@@ -213,7 +213,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 75:
-			if(totalBottles>5000)
+			if(totalBottles>=5000)
 			{
 				stoneSpeed = 100;
 				PlayerPrefs.SetInt("StoneSpeed",stoneSpeed);
@@ -229,7 +229,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 100:
-			if(totalBottles>20000)
+			if(totalBottles>=20000)
 			{
 				stoneSpeed = 125;
 				PlayerPrefs.SetInt("StoneSpeed",stoneSpeed);
@@ -245,7 +245,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 125:
-			if(totalBottles>45000)
+			if(totalBottles>=45000)
 			{
 				stoneSpeed = 150;
 				PlayerPrefs.SetInt("StoneSpeed",stoneSpeed);
@@ -279,7 +279,7 @@ public class Upgrades : MonoBehaviour {
 		switch (windMaxSpeed) 
 		{
 		case 5:
-			if(totalBottles>1000)
+			if(totalBottles>=1000)
 			{
 				windMaxSpeed = 4;
 				PlayerPrefs.SetInt("WindMaxSpeed",windMaxSpeed);
@@ -293,7 +293,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 4:
-			if(totalBottles>5000)
+			if(totalBottles>=5000)
 			{
 				windMaxSpeed = 3;
 				PlayerPrefs.SetInt("WindMaxSpeed",windMaxSpeed);
@@ -307,7 +307,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 3:
-			if(totalBottles>20000)
+			if(totalBottles>=20000)
 			{
 				windMaxSpeed = 2;
 				PlayerPrefs.SetInt("WindMaxSpeed",windMaxSpeed);
@@ -321,7 +321,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 2:
-			if(totalBottles>45000)
+			if(totalBottles>=45000)
 			{
 				windMaxSpeed = 1;
 				PlayerPrefs.SetInt("WindMaxSpeed",windMaxSpeed);
@@ -355,7 +355,7 @@ public class Upgrades : MonoBehaviour {
 		switch (70 - PlayerPrefs.GetInt ("FiftyProbability", 65)) 
 		{
 		case 5:
-			if(totalBottles>1000)
+			if(totalBottles>=1000)
 			{
 				PlayerPrefs.SetInt("FiftyProbability",60);
 				totalBottles = totalBottles-1000;
@@ -368,7 +368,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 10:
-			if(totalBottles>5000)
+			if(totalBottles>=5000)
 			{
 				PlayerPrefs.SetInt("FiftyProbability",55);
 				totalBottles = totalBottles-5000;
@@ -381,7 +381,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 15:
-			if(totalBottles>20000)
+			if(totalBottles>=20000)
 			{
 				PlayerPrefs.SetInt("FiftyProbability",50);
 				totalBottles = totalBottles-20000;
@@ -394,7 +394,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 20:
-			if(totalBottles>45000)
+			if(totalBottles>=45000)
 			{
 				PlayerPrefs.SetInt("FiftyProbability",45);
 				totalBottles = totalBottles-45000;
@@ -425,7 +425,7 @@ public class Upgrades : MonoBehaviour {
 		switch (PlayerPrefs.GetInt ("FiveHundredProbability", 75) - 70) 
 		{
 		case 5:
-			if(totalBottles>1000)
+			if(totalBottles>=1000)
 			{
 				PlayerPrefs.SetInt("FiveHundredProbability",80);
 				totalBottles = totalBottles-1000;
@@ -438,7 +438,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 10:
-			if(totalBottles>5000)
+			if(totalBottles>=5000)
 			{
 				PlayerPrefs.SetInt("FiveHundredProbability",85);
 				totalBottles = totalBottles-5000;
@@ -451,7 +451,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 15:
-			if(totalBottles>20000)
+			if(totalBottles>=20000)
 			{
 				PlayerPrefs.SetInt("FiveHundredProbability",90);
 				totalBottles = totalBottles-20000;
@@ -464,7 +464,7 @@ public class Upgrades : MonoBehaviour {
 			}
 			break;
 		case 20:
-			if(totalBottles>45000)
+			if(totalBottles>=45000)
 			{
 				PlayerPrefs.SetInt("FiveHundredProbability",95);
 				totalBottles = totalBottles-45000;
