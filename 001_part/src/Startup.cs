@@ -170,6 +170,7 @@ public class Startup : MonoBehaviour
     }
     void ActionConnectionResultReceived(GooglePlayConnectionResult result)
     {
+        GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
         if (result.IsSuccess)
         {
             PlayerPrefs.SetInt("ConnectedToPlayServiceInPast", 1);
