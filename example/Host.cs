@@ -167,7 +167,7 @@ public class Host
 	{
 		for (var t = o.transform; t != null; t = t.parent)
 		{
-			if (t.localScale.x == 0f && t.GetComponent<GUITween>() == null)
+			if (t.localScale.x == 0f && t.GetComponent<iTween>() == null)
 			{
 				return false;
 			}

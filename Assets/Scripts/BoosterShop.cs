@@ -30,7 +30,7 @@ public class BoosterShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(2).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("bag_booster");
 	}
 
@@ -38,7 +38,7 @@ public class BoosterShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("pile_booster");
 	}
 
@@ -46,7 +46,7 @@ public class BoosterShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("heap_booster");
 	}
 
@@ -54,7 +54,7 @@ public class BoosterShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("stack_booster");
 	}
 
@@ -62,7 +62,7 @@ public class BoosterShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(6).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("tower_booster");
 	}
 

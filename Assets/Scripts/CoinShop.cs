@@ -30,7 +30,7 @@ public class CoinShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(2).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("bag_coins");
 	}
 
@@ -38,7 +38,7 @@ public class CoinShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("pile_coins");
 	}
 
@@ -46,7 +46,7 @@ public class CoinShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("heap_coins");
 	}
 
@@ -54,7 +54,7 @@ public class CoinShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("pyramid_coins");
 	}
 
@@ -62,7 +62,7 @@ public class CoinShop : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(6).GetChild(3).gameObject;
-		GUITween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("mountain_coins");
 	}
 

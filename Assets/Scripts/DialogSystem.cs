@@ -51,13 +51,13 @@ public class DialogSystem : MonoBehaviour
         PlayerPrefs.SetString("RightButtonMethod", rightButtonMethod);
         PlayerPrefs.SetString("LeftButtonMethod", leftButtonMethod);
 
-        GUITween.ScaleFrom(dialogBox, GUITween.Hash("x", 0f, "y", 0f, "time", 0.5f, "easetype", GUITween.EaseType.spring));
+        iTween.ScaleFrom(dialogBox, iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "easetype", iTween.EaseType.spring));
     }
 
     public static void DismissDialog() {
         GameObject dialog = GameObject.FindGameObjectWithTag("Dialog");
 
-        GUITween.ScaleTo(dialog, GUITween.Hash("x", 0f, "y", 0f, "time", 0.5f));
+        iTween.ScaleTo(dialog, iTween.Hash("x", 0f, "y", 0f, "time", 0.5f));
         Destroy(dialog, .5f);
     }
 

@@ -8,7 +8,7 @@ public class InfoBoxInUpgrades : MonoBehaviour
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
 		base.transform.GetChild(1).gameObject.GetComponent<Text>().text = "SCORE BOOSTER PROBABILITY";
 		base.transform.GetChild(2).gameObject.GetComponent<Text>().text = "'Score Booster Probability' is the chance of a free 'Score Booster' appearing in the game. Higher the level, higher your chances to get a free 'Score Booster' in the game.";
-		GUITween.ScaleFrom(base.gameObject, GUITween.Hash(new object[]
+		iTween.ScaleFrom(base.gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			0f,
@@ -19,7 +19,7 @@ public class InfoBoxInUpgrades : MonoBehaviour
 			"time",
 			0.5f,
 			"easetype",
-			GUITween.EaseType.spring,
+			iTween.EaseType.spring,
 			"islocal",
 			true
 		}));
@@ -30,7 +30,7 @@ public class InfoBoxInUpgrades : MonoBehaviour
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
 		base.transform.GetChild(1).gameObject.GetComponent<Text>().text = "+500 COINS PROBABILITY";
 		base.transform.GetChild(2).gameObject.GetComponent<Text>().text = "'+500 Coins Probability' is the chance of a free '500 Coins' appearing in the game. Higher the level, higher your chances to get a free '500 Coins' in the game.";
-		GUITween.ScaleFrom(base.gameObject, GUITween.Hash(new object[]
+		iTween.ScaleFrom(base.gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			0f,
@@ -41,7 +41,7 @@ public class InfoBoxInUpgrades : MonoBehaviour
 			"time",
 			0.5f,
 			"easetype",
-			GUITween.EaseType.spring,
+			iTween.EaseType.spring,
 			"islocal",
 			true
 		}));
@@ -49,7 +49,7 @@ public class InfoBoxInUpgrades : MonoBehaviour
 
 	public void CloseButton()
 	{
-		GUITween.ScaleTo(base.gameObject, GUITween.Hash(new object[]
+		iTween.ScaleTo(base.gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			0f,
@@ -60,7 +60,7 @@ public class InfoBoxInUpgrades : MonoBehaviour
 			"time",
 			0.5f,
 			"easetype",
-			GUITween.EaseType.easeInBack,
+			iTween.EaseType.easeInBack,
 			"islocal",
 			true
 		}));

@@ -42,7 +42,7 @@ public class Store : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
 
-        GUITween.PunchScale(GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+        iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 
         GPaymnetManagerExample.Purchase("starter_pack");
 
@@ -52,7 +52,7 @@ public class Store : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
 
-        GUITween.PunchScale(GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+        iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 
         if (PlayerPrefs.GetInt("IsBombRemoved", 0) == 0)
         {
@@ -69,7 +69,7 @@ public class Store : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
 
-        GUITween.PunchScale(GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+        iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
         if (PlayerPrefs.GetInt("IsShieldRemoved", 0) == 0)
         {
             GPaymnetManagerExample.Purchase("remove_shield");
@@ -84,14 +84,14 @@ public class Store : MonoBehaviour
     public void CoinShop()
     {
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
-        GUITween.PunchScale(GameObject.Find("Canvas").transform.GetChild(6).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+        iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(6).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 
         Application.LoadLevel("CoinShop");
     }
     public void BoosterShop()
     {
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
-        GUITween.PunchScale(GameObject.Find("Canvas").transform.GetChild(7).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+        iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(7).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 
         Application.LoadLevel("BoosterShop");
     }
@@ -99,7 +99,7 @@ public class Store : MonoBehaviour
     public void RestorePurchase()
     {
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
-        GUITween.PunchScale(GameObject.Find("Canvas").transform.GetChild(8).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+        iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(8).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 
         Singleton<PaymentManager>.Instance.RestorePurchases();
     }

@@ -191,7 +191,7 @@ public class Upgrades : MonoBehaviour {
 	public void StoneButton()
 	{
 		GetComponent<AudioSource>().PlayOneShot(buttonSound);
-		GUITween.PunchScale(stoneObj,new Vector3(1.5f, 1.5f, 1.5f),1);
+		iTween.PunchScale(stoneObj,new Vector3(1.5f, 1.5f, 1.5f),1);
 		switch (stoneSpeed) 
 		{
 		case 50:
@@ -275,7 +275,7 @@ public class Upgrades : MonoBehaviour {
 	public void WindButton()
 	{
 		GetComponent<AudioSource>().PlayOneShot(buttonSound);
-		GUITween.PunchScale(windObj,new Vector3(1.5f, 1.5f, 1.5f),1);
+		iTween.PunchScale(windObj,new Vector3(1.5f, 1.5f, 1.5f),1);
 		switch (windMaxSpeed) 
 		{
 		case 5:
@@ -351,7 +351,7 @@ public class Upgrades : MonoBehaviour {
 	public void BoosterButton()
 	{
 		GetComponent<AudioSource>().PlayOneShot(buttonSound);
-		GUITween.PunchScale(boosterObj,new Vector3(1.5f, 1.5f, 1.5f),1);
+		iTween.PunchScale(boosterObj,new Vector3(1.5f, 1.5f, 1.5f),1);
 		switch (70 - PlayerPrefs.GetInt ("FiftyProbability", 65)) 
 		{
 		case 5:
@@ -421,7 +421,7 @@ public class Upgrades : MonoBehaviour {
 	public void FiveHundredCoinButton()
 	{
 		GetComponent<AudioSource>().PlayOneShot(buttonSound);
-		GUITween.PunchScale(fiveHundredObj,new Vector3(1.5f, 1.5f, 1.5f),1);
+		iTween.PunchScale(fiveHundredObj,new Vector3(1.5f, 1.5f, 1.5f),1);
 		switch (PlayerPrefs.GetInt ("FiveHundredProbability", 75) - 70) 
 		{
 		case 5:

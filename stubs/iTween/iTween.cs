@@ -1,10 +1,10 @@
-// Stand-in for the tween library that the game's scripts call as GUITween: it scales an object's
+// Stand-in for the tween library iTween, which the game's scripts call: it scales an object's
 // localScale linearly over the given time (easing is left out), as a component on that object.
 using System;
 using System.Collections;
 using UnityEngine;
 
-public class GUITween : MonoBehaviour
+public class iTween : MonoBehaviour
 {
 	public enum EaseType
 	{
@@ -54,7 +54,7 @@ public class GUITween : MonoBehaviour
 
 	static void Run(GameObject target, Vector3 from, Vector3 to, Hashtable args, bool punch)
 	{
-		var tween = target.AddComponent<GUITween>();
+		var tween = target.AddComponent<iTween>();
 		tween.from = from;
 		tween.to = to;
 		tween.duration = Axis(args, "time", 1f);
