@@ -85,14 +85,15 @@ public static class Scenes
 		Fill(component, false);
 	}
 
-	// The main camera holds the game, b. The stone waits at the spawn point, facing the camera, 4.5 in
-	// front of the bottles: a straight swipe meets the middle one, one of about 94 pixels a side one.
+	// The main camera holds the game, GameController. The stone waits at the spawn point, facing the
+	// camera, 4.5 in front of the bottles: a straight swipe meets the middle one, one of about 94 pixels
+	// a side one.
 	static void Level(string scene, GameObject camera)
 	{
 		const float middle = 5.644f;
 		camera.transform.position = new Vector3(middle, 0f, -10f);
 		camera.GetComponent<Camera>().orthographicSize = 1f;
-		var game = camera.AddComponent<b>();
+		var game = camera.AddComponent<GameController>();
 		float[] places = scene.EndsWith("Hard") ? new[] { 4.1749f, 7.113f } : new[] { 2.7058f, middle, 8.5821f };
 		game.maxBottle = places.Length;
 		game.BottlePlane = places.Select(Bottle).ToArray();
@@ -131,7 +132,8 @@ public static class Scenes
 		return bottle;
 	}
 
-	// A bomb or pickup: b puts it 1 below and 0.5 in front of a bottle, tall enough to meet the stone.
+	// A bomb or pickup: GameController puts it 1 below and 0.5 in front of a bottle, tall enough to meet
+	// the stone.
 	static GameObject Pickup(string name, Type script)
 	{
 		var pickup = Prefab(name, script, typeof(AudioSource));

@@ -1,5 +1,5 @@
-// Stand-in for Unity's script runtime (UnityScript.Lang): the dynamic Array, as far as b.cs uses it,
-// to make a built-in array of a given length.
+// Stand-in for Unity's script runtime (UnityScript.Lang): the dynamic Array, as far as GameController
+// uses it, to make a built-in array of a given length.
 namespace UnityScript.Lang
 {
 	public class Array

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using UnityScript.Lang;
 
 [Serializable]
-public class b : MonoBehaviour
+public class GameController : MonoBehaviour
 {
 	public Texture2D[] Bottels;
 
