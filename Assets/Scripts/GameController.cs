@@ -162,46 +162,46 @@ public class GameController : MonoBehaviour
 		{
 			windFromLeft = GameObject.FindWithTag("WindFromLeft");
 			windFromRight = GameObject.FindWithTag("WindFromRight");
-			windValueText = ((GameObject)GameObject.FindWithTag("WindValueText")).GetComponent<GUIText>();
+			windValueText = GameObject.FindWithTag("WindValueText").GetComponent<GUIText>();
 			windFromRight.SetActive(false);
 			windFromLeft.SetActive(false);
-			((Behaviour)windValueText).enabled = false;
+			windValueText.enabled = false;
 		}
 		if (Application.loadedLevelName == "WindEasy" || Application.loadedLevelName == "WindMedium" || Application.loadedLevelName == "WindHard")
 		{
 			windFromLeft = GameObject.FindWithTag("WindFromLeft");
 			windFromRight = GameObject.FindWithTag("WindFromRight");
-			windValueText = ((GameObject)GameObject.FindWithTag("WindValueText")).GetComponent<GUIText>();
+			windValueText = GameObject.FindWithTag("WindValueText").GetComponent<GUIText>();
 			windFromRight.SetActive(false);
 			windFromLeft.SetActive(true);
-			((Behaviour)windValueText).enabled = true;
+			windValueText.enabled = true;
 		}
 		if (PlayerPrefs.GetInt("Level") % 3 == 0)
 		{
 			isPowerUp = true;
-			int num = UnityEngine.Random.Range(1, 100);
-			if (num >= 1 && num < PlayerPrefs.GetInt("FiftyProbability", 65))
+			int chance = UnityEngine.Random.Range(1, 100);
+			if (chance >= 1 && chance < PlayerPrefs.GetInt("FiftyProbability", 65))
 			{
 				whichPowerUp = 1;
-				PowerUpInterval = (float)((60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2);
+				PowerUpInterval = (60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2;
 				lastPowerUpTime = Time.time;
 			}
-			if (num >= PlayerPrefs.GetInt("FiftyProbability", 65) && num < 70)
+			if (chance >= PlayerPrefs.GetInt("FiftyProbability", 65) && chance < 70)
 			{
 				whichPowerUp = 4;
-				PowerUpInterval = (float)((60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2);
+				PowerUpInterval = (60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2;
 				lastPowerUpTime = Time.time;
 			}
-			if (num >= 70 && num < PlayerPrefs.GetInt("FiveHundredProbability", 75))
+			if (chance >= 70 && chance < PlayerPrefs.GetInt("FiveHundredProbability", 75))
 			{
 				whichPowerUp = 3;
-				PowerUpInterval = (float)((60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2);
+				PowerUpInterval = (60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2;
 				lastPowerUpTime = Time.time;
 			}
-			if (num >= PlayerPrefs.GetInt("FiveHundredProbability", 75) && num <= 100)
+			if (chance >= PlayerPrefs.GetInt("FiveHundredProbability", 75) && chance <= 100)
 			{
 				whichPowerUp = 2;
-				PowerUpInterval = (float)((60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2);
+				PowerUpInterval = (60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2;
 				lastPowerUpTime = Time.time;
 			}
 		}
@@ -211,7 +211,7 @@ public class GameController : MonoBehaviour
 		}
 		if (Application.loadedLevelName == "WindEasy" || Application.loadedLevelName == "WindMedium" || Application.loadedLevelName == "WindHard")
 		{
-			windValue = UnityEngine.Random.Range(0f, (float)windMaxSpeed);
+			windValue = UnityEngine.Random.Range(0f, windMaxSpeed);
 			PlayerPrefs.SetFloat("WindValue", windValue);
 		}
 		if (Application.loadedLevelName == "ClassicEasy")
@@ -236,7 +236,7 @@ public class GameController : MonoBehaviour
 		}
 		if (Application.loadedLevelName == "ClassicHard" || Application.loadedLevelName == "WindHard")
 		{
-			moveHardSpeed = ((PlayerPrefs.GetInt("Level") > 7) ? 0.04f : ((float)PlayerPrefs.GetInt("Level") * 0.005f));
+			moveHardSpeed = ((PlayerPrefs.GetInt("Level") > 7) ? 0.04f : (PlayerPrefs.GetInt("Level") * 0.005f));
 		}
 		if (Application.loadedLevelName == "ClassicEasy")
 		{
@@ -262,7 +262,7 @@ public class GameController : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("LastLoadedLevel", 6);
 		}
-		fScore = (float)PlayerPrefs.GetInt("Score", 0);
+		fScore = PlayerPrefs.GetInt("Score", 0);
 		iScore = Mathf.FloorToInt(fScore);
 		BootlePattern = (int[])new UnityScript.Lang.Array(maxBottle).ToBuiltin(typeof(int));
 		BootleHits = (bool[])new UnityScript.Lang.Array(maxBottle).ToBuiltin(typeof(bool));
@@ -271,7 +271,7 @@ public class GameController : MonoBehaviour
 			BootlePattern[i] = UnityEngine.Random.Range(0, Bottels.Length);
 			BootleHits[i] = false;
 			BottlePlane[i].GetComponent<Renderer>().material.mainTexture = Bottels[BootlePattern[i]];
-			((BottleColider)(object)BottlePlane[i].GetComponent(typeof(BottleColider))).isBroken = false;
+			BottlePlane[i].GetComponent<BottleColider>().isBroken = false;
 		}
 		Instantiate(Player, SpwanPoint.position, Quaternion.identity);
 		PlayerPrefs.SetInt("IncrementScore", IncrementScore);
@@ -282,7 +282,7 @@ public class GameController : MonoBehaviour
 		else
 		{
 			isShield = true;
-			shieldInterval = (float)((60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2);
+			shieldInterval = (60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(5, 10))) / 2;
 			lastShieldTime = Time.time;
 			PlayerPrefs.SetInt("isShield", 0);
 		}
@@ -293,7 +293,7 @@ public class GameController : MonoBehaviour
 		else
 		{
 			isBomb = true;
-			BombInterval = (float)(60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(3, 8)));
+			BombInterval = 60 - (PlayerPrefs.GetInt("Level", 1) + UnityEngine.Random.Range(3, 8));
 			lastBombTime = Time.time;
 			PlayerPrefs.SetInt("isBomb", 0);
 		}
@@ -302,13 +302,13 @@ public class GameController : MonoBehaviour
 			isBonus = false;
 			timelimit = 60;
 			timeLeft = timelimit;
-			timer = (float)timelimit;
+			timer = timelimit;
 		}
 		else
 		{
 			timelimit = 30;
 			timeLeft = timelimit;
-			timer = (float)timelimit;
+			timer = timelimit;
 			isBonus = true;
 			isBomb = false;
 			isShield = false;
@@ -326,7 +326,7 @@ public class GameController : MonoBehaviour
 	public virtual IEnumerator BombHit()
 	{
 		istimeup = true;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		Application.LoadLevel("BombHit");
 	}
 
@@ -350,8 +350,7 @@ public class GameController : MonoBehaviour
 
 	public virtual void ScoreBooster()
 	{
-		int num = PlayerPrefs.GetInt("RemainingScoreBooster", 3) + 1;
-		PlayerPrefs.SetInt("RemainingScoreBooster", num);
+		PlayerPrefs.SetInt("RemainingScoreBooster", PlayerPrefs.GetInt("RemainingScoreBooster", 3) + 1);
 	}
 
 	public virtual void OnApplicationPause()
@@ -365,7 +364,7 @@ public class GameController : MonoBehaviour
 		istimeup = true;
 		saveGameState();
 		Instantiate(TimeupObj, timeupPos.position, Quaternion.identity);
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		Application.LoadLevel("Levels");
 	}
 
@@ -386,7 +385,7 @@ public class GameController : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!(fScore >= (float)PlayerPrefs.GetInt("Score", 0)))
+		if (!(fScore >= PlayerPrefs.GetInt("Score", 0)))
 		{
 			fScore += 0.1f;
 			iScore = Mathf.FloorToInt(fScore);
@@ -490,11 +489,11 @@ public class GameController : MonoBehaviour
 		Instantiate(BrokeAnimation, BottlePlane[pos].transform.position, Quaternion.identity);
 		if (isBonus)
 		{
-			yield return (object)new WaitForSeconds(0.5f);
+			yield return new WaitForSeconds(0.5f);
 			BootlePattern[pos] = UnityEngine.Random.Range(0, Bottels.Length);
 			BootleHits[pos] = false;
 			BottlePlane[pos].GetComponent<Renderer>().material.mainTexture = Bottels[BootlePattern[pos]];
-			((BottleColider)(object)BottlePlane[pos].GetComponent(typeof(BottleColider))).isBroken = false;
+			BottlePlane[pos].GetComponent<BottleColider>().isBroken = false;
 		}
 	}
 
@@ -512,10 +511,9 @@ public class GameController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Text)((Component)scoreValue).GetComponent(typeof(Text))).text = string.Empty + "Score   : " + iScore;
-		string text = ((PlayerPrefs.GetInt("isBonus", 0) == 0) ? (string.Empty + "Target : " + PlayerPrefs.GetInt("Target")) : "Bonus Stage");
-		((Text)((Component)targetValue).GetComponent(typeof(Text))).text = string.Empty + text;
-		((Text)((Component)levelValue).GetComponent(typeof(Text))).text = string.Empty + "Level : " + PlayerPrefs.GetInt("Level", 1);
+		scoreValue.GetComponent<Text>().text = string.Empty + "Score   : " + iScore;
+		targetValue.GetComponent<Text>().text = string.Empty + ((PlayerPrefs.GetInt("isBonus", 0) == 0) ? (string.Empty + "Target : " + PlayerPrefs.GetInt("Target")) : "Bonus Stage");
+		levelValue.GetComponent<Text>().text = string.Empty + "Level : " + PlayerPrefs.GetInt("Level", 1);
 		if (timeLeft < 0 && !istimeup)
 		{
 			istimeup = true;
@@ -523,8 +521,7 @@ public class GameController : MonoBehaviour
 		}
 		else
 		{
-			int num = ((timeLeft <= 0) ? 0 : timeLeft);
-			((Text)((Component)timeValue).GetComponent(typeof(Text))).text = string.Empty + "Time : " + num;
+			timeValue.GetComponent<Text>().text = string.Empty + "Time : " + ((timeLeft <= 0) ? 0 : timeLeft);
 		}
 		if (Application.loadedLevelName == "ClassicHard" || Application.loadedLevelName == "WindHard")
 		{
@@ -584,10 +581,10 @@ public class GameController : MonoBehaviour
 		}
 		if (HitCount == 5 && !isBonus)
 		{
-			GameObject gameObject = GameObject.Find("Shield(Clone)");
-			if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null)
+			GameObject shieldClone = GameObject.Find("Shield(Clone)");
+			if (shieldClone != null)
 			{
-				Destroy(gameObject);
+				Destroy(shieldClone);
 			}
 		}
 		if (isShield && !(Time.time - lastShieldTime <= shieldInterval) && !istimeup)
@@ -632,39 +629,34 @@ public class GameController : MonoBehaviour
 	{
 		Instantiate(stars, BottlePlane[1].transform.position, Quaternion.identity);
 		GetComponent<AudioSource>().PlayOneShot(starSound);
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		if (Application.loadedLevelName == "ClassicMedium" || Application.loadedLevelName == "WindMedium")
 		{
-			float num = UnityEngine.Random.Range(2.7058f, 8.5821f);
 			Vector3 position = BottlePlane[0].transform.position;
-			position.x = num;
+			position.x = UnityEngine.Random.Range(2.7058f, 8.5821f);
 			BottlePlane[0].transform.position = position;
-			float num2 = UnityEngine.Random.Range(2.7058f, 8.5821f);
 			Vector3 position2 = BottlePlane[1].transform.position;
-			position2.x = num2;
+			position2.x = UnityEngine.Random.Range(2.7058f, 8.5821f);
 			BottlePlane[1].transform.position = position2;
-			float num3 = UnityEngine.Random.Range(2.7058f, 8.5821f);
 			Vector3 position3 = BottlePlane[2].transform.position;
-			position3.x = num3;
+			position3.x = UnityEngine.Random.Range(2.7058f, 8.5821f);
 			BottlePlane[2].transform.position = position3;
 		}
 		if (Application.loadedLevelName == "ClassicHard" || Application.loadedLevelName == "WindHard")
 		{
-			float num5 = UnityEngine.Random.Range(2.7058f, 5.644f);
-			Vector3 position9 = BottlePlane[0].transform.position;
-			position9.x = num5;
-			BottlePlane[0].transform.position = position9;
-			float num6 = UnityEngine.Random.Range(5.644f, 8.5821f);
-			Vector3 position10 = BottlePlane[1].transform.position;
-			position10.x = num6;
-			BottlePlane[1].transform.position = position10;
+			Vector3 position = BottlePlane[0].transform.position;
+			position.x = UnityEngine.Random.Range(2.7058f, 5.644f);
+			BottlePlane[0].transform.position = position;
+			Vector3 position2 = BottlePlane[1].transform.position;
+			position2.x = UnityEngine.Random.Range(5.644f, 8.5821f);
+			BottlePlane[1].transform.position = position2;
 		}
 		for (int i = 0; i < maxBottle; i++)
 		{
 			BootlePattern[i] = UnityEngine.Random.Range(0, Bottels.Length);
 			BootleHits[i] = false;
 			BottlePlane[i].GetComponent<Renderer>().material.mainTexture = Bottels[BootlePattern[i]];
-			((BottleColider)(object)BottlePlane[i].GetComponent(typeof(BottleColider))).isBroken = false;
+			BottlePlane[i].GetComponent<BottleColider>().isBroken = false;
 		}
 	}
 
@@ -673,30 +665,27 @@ public class GameController : MonoBehaviour
 		if (touched)
 		{
 			touched = false;
-			Vector3 vector = default(Vector3);
-			Vector3 vector2 = default(Vector3);
-			Vector3 vector3 = default(Vector3);
 			touchStart.z = Camera.main.nearClipPlane - 0.1f;
 			touchEnd.z = Camera.main.nearClipPlane - 0.08f;
-			vector = Camera.main.ScreenToWorldPoint(touchStart);
-			vector2 = Camera.main.ScreenToWorldPoint(touchEnd);
-			vector3 = vector2 - vector;
-			vector3.y = 0f;
-			vector3.z = 0.2f;
-			CurrentPlayer.GetComponent<Rigidbody>().AddForce(vector3 * (float)stoneSpeed, ForceMode.Impulse);
+			Vector3 worldStart = Camera.main.ScreenToWorldPoint(touchStart);
+			Vector3 worldEnd = Camera.main.ScreenToWorldPoint(touchEnd);
+			Vector3 swipe = worldEnd - worldStart;
+			swipe.y = 0f;
+			swipe.z = 0.2f;
+			CurrentPlayer.GetComponent<Rigidbody>().AddForce(swipe * stoneSpeed, ForceMode.Impulse);
 			CurrentPlayer.GetComponent<Rigidbody>().AddTorque(10000f, 0f, 0f);
 			CreatePlayer();
 			if (Application.loadedLevelName == "WindEasy" || Application.loadedLevelName == "WindMedium" || Application.loadedLevelName == "WindHard")
 			{
-				float wind = UnityEngine.Random.Range(0f, (float)windMaxSpeed);
-				int num = UnityEngine.Random.Range(1, 10);
-				if (num < 5)
+				float wind = UnityEngine.Random.Range(0f, windMaxSpeed);
+				int side = UnityEngine.Random.Range(1, 10);
+				if (side < 5)
 				{
 					windFromLeft.SetActive(false);
 					windFromRight.SetActive(true);
 					wind *= -1f;
 				}
-				if (num >= 5)
+				if (side >= 5)
 				{
 					windFromLeft.SetActive(true);
 					windFromRight.SetActive(false);
@@ -708,7 +697,7 @@ public class GameController : MonoBehaviour
 		if (!gameStart)
 		{
 			gameStart = true;
-			endTime = Time.realtimeSinceStartup + (float)timelimit;
+			endTime = Time.realtimeSinceStartup + timelimit;
 		}
 	}
 
