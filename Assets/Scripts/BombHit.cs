@@ -13,7 +13,7 @@ public class BombHit : MonoBehaviour
 
 	public AudioClip buttonSound;
 
-	private int thighScore;
+	private int highScore;
 
 	public int shieldLevel;
 
@@ -30,7 +30,7 @@ public class BombHit : MonoBehaviour
 		this.totalBottles = PlayerPrefs.GetInt("TotalBottles");
 		this.lastLevelScore = PlayerPrefs.GetInt("LevelEndScore", 0);
 		this.score = PlayerPrefs.GetInt("Score", 0);
-		this.thighScore = PlayerPrefs.GetInt("HighScore", 0);
+		this.highScore = PlayerPrefs.GetInt("HighScore", 0);
 		this.adShownInThisLevel = 0;
 		PlayerPrefs.SetInt("AdShownInThisLevel", this.adShownInThisLevel);
 	}
@@ -51,7 +51,7 @@ public class BombHit : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		PlayerPrefs.SetInt("TotalBottles", this.totalBottles);
-		PlayerPrefs.SetInt("HighScore", this.thighScore);
+		PlayerPrefs.SetInt("HighScore", this.highScore);
 		Application.LoadLevel("Store");
 	}
 
@@ -59,7 +59,7 @@ public class BombHit : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
 		PlayerPrefs.SetInt("TotalBottles", this.totalBottles);
-		PlayerPrefs.SetInt("HighScore", this.thighScore);
+		PlayerPrefs.SetInt("HighScore", this.highScore);
 		Application.LoadLevel("Startup");
 	}
 

@@ -12,7 +12,7 @@ public class Levels : MonoBehaviour
     bool clear;
     int bombLevel;
     int totalBottles;
-    int thighScore;
+    int highScore;
     int target;
     int lastLoaded, adShownInThisLevel;
     public AudioClip buttonSound;
@@ -59,8 +59,8 @@ public class Levels : MonoBehaviour
         {
             clear = true;
             PlayerPrefs.SetInt("LevelEndScore", score);
-            thighScore = PlayerPrefs.GetInt("HighScore");
-            if (score > thighScore)
+            highScore = PlayerPrefs.GetInt("HighScore");
+            if (score > highScore)
             {
                 PlayerPrefs.SetInt("HighScore", score);
                 GameCenterDetails.SubmitScore(score, GameCenterDetails.leaderBoardId);
@@ -95,7 +95,7 @@ public class Levels : MonoBehaviour
 
 
 
-        thighScore = PlayerPrefs.GetInt("HighScore");
+        highScore = PlayerPrefs.GetInt("HighScore");
 
         if (level > 0 && level % (bonusLevelInterval+1) == 0)
         {
@@ -211,7 +211,7 @@ public class Levels : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
 
         PlayerPrefs.SetInt("TotalBottles", totalBottles);
-        PlayerPrefs.SetInt("HighScore", thighScore);
+        PlayerPrefs.SetInt("HighScore", highScore);
         Application.LoadLevel("Startup");
     }
 
@@ -229,7 +229,7 @@ public class Levels : MonoBehaviour
         PlayerPrefs.SetInt("TotalBottles", totalBottles);
         PlayerPrefs.SetInt("Level", lvl);
         PlayerPrefs.SetInt("LevelEndScore", score);
-        PlayerPrefs.SetInt("HighScore", thighScore);
+        PlayerPrefs.SetInt("HighScore", highScore);
         PlayerPrefs.SetInt("Target", target);
         Application.LoadLevel("Startup");
     }
