@@ -55,7 +55,7 @@ public class Levels : MonoBehaviour
                 bombLevel = 2;
             }
         }
-        if (score >= target || level % 4 == 0)
+        if (score >= target || level % bonusLevelInterval == 0)
         {
             clear = true;
             PlayerPrefs.SetInt("LevelEndScore", score);
