@@ -29,40 +29,35 @@ public class BoosterShop : MonoBehaviour
 	public void BagBooster()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(2).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(2).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("bag_booster");
 	}
 
 	public void PileBooster()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("pile_booster");
 	}
 
 	public void HeapBooster()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("heap_booster");
 	}
 
 	public void StackBooster()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("stack_booster");
 	}
 
 	public void TowerBooster()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(6).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(6).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("tower_booster");
 	}
 

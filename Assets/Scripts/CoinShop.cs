@@ -29,40 +29,35 @@ public class CoinShop : MonoBehaviour
 	public void BagCoin()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(2).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(2).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("bag_coins");
 	}
 
 	public void PileCoin()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(3).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("pile_coins");
 	}
 
 	public void HeapCoin()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(4).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("heap_coins");
 	}
 
 	public void PyramidCoin()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(5).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("pyramid_coins");
 	}
 
 	public void MountainCoin()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.buttonSound);
-		GameObject gameObject = GameObject.Find("Canvas").transform.GetChild(6).GetChild(3).gameObject;
-		iTween.PunchScale(gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
+		iTween.PunchScale(GameObject.Find("Canvas").transform.GetChild(6).GetChild(3).gameObject, new Vector3(1.5f, 1.5f, 1.5f), 1f);
 		GPaymnetManagerExample.Purchase("mountain_coins");
 	}
 
