@@ -16,10 +16,9 @@ public class Bomb : MonoBehaviour {
 	public void Update () {
 		if (Application.loadedLevelName == "ClassicHard" || Application.loadedLevelName == "WindHard") {
 			if (gameObject.transform.position.x <= 8.582100f) {
-				var _x = gameObject.transform.position.x - 0.020000f;
-				var _var = gameObject.transform.position;
-				_var.x = _x;
-				gameObject.transform.position = _var;
+				var position = gameObject.transform.position;
+				position.x -= 0.020000f;
+				gameObject.transform.position = position;
 			}
 			if (gameObject.transform.position.x < 2.705800f) {
 				gameObject.transform.position = new Vector3(8.582100f, gameObject.transform.position.y, gameObject.transform.position.z);
