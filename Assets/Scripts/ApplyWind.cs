@@ -11,7 +11,7 @@ public class ApplyWind : MonoBehaviour {
 
 	public void Start () {
 		if (Application.loadedLevelName == "ClassicEasy" || Application.loadedLevelName == "ClassicMedium" || Application.loadedLevelName == "ClassicHard") {
-			script = (ApplyWind)GetComponent(typeof(ApplyWind));
+			script = GetComponent<ApplyWind>();
 			script.enabled = false;
 		}
 		enemy = gameObject;

@@ -32,13 +32,13 @@ public class BottleColider : MonoBehaviour {
 			if (other.transform.position.x >= transform.position.x - 0.5 && other.transform.position.x <= transform.position.x + 0.5) {
 			isBroken = true;
 			GetComponent<AudioSource>().PlayOneShot(BreakSound);
-			((Player)other.GetComponent(typeof(Player))).isHit = true;
+			other.GetComponent<Player>().isHit = true;
 			Camera.main.SendMessage("GotHit",myPosition);
-			var _IncrementScore = PlayerPrefs.GetInt("IncrementScore", 1);
-			scorePop.text =_IncrementScore.ToString();
-			var _ScorePlustIncScore = PlayerPrefs.GetInt("Score") + _IncrementScore;
+			var incrementScore = PlayerPrefs.GetInt("IncrementScore", 1);
+			scorePop.text = incrementScore.ToString();
+			var newScore = PlayerPrefs.GetInt("Score") + incrementScore;
 			Instantiate(scorePop, transform.position, Quaternion.identity);
-			PlayerPrefs.SetInt("Score",_ScorePlustIncScore);
+			PlayerPrefs.SetInt("Score",newScore);
 			
 			randomPosition = Random.Range(1,8);
 			if (randomPosition == 1)
