@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class AdsManager : MonoBehaviour
@@ -8,16 +7,16 @@ public class AdsManager : MonoBehaviour
 
 	private void Awake()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("AdsManager");
-		if (array.Length > 1)
+		GameObject[] adsManagers = GameObject.FindGameObjectsWithTag("AdsManager");
+		if (adsManagers.Length > 1)
 		{
-			if (array[0].GetComponent<AdsManager>().framesPassed > array[1].GetComponent<AdsManager>().framesPassed)
+			if (adsManagers[0].GetComponent<AdsManager>().framesPassed > adsManagers[1].GetComponent<AdsManager>().framesPassed)
 			{
-				UnityEngine.Object.Destroy(array[1]);
+				UnityEngine.Object.Destroy(adsManagers[1]);
 			}
 			else
 			{
-				UnityEngine.Object.Destroy(array[0]);
+				UnityEngine.Object.Destroy(adsManagers[0]);
 			}
 		}
 		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
@@ -35,8 +34,8 @@ public class AdsManager : MonoBehaviour
 	public static void InitializeAds()
 	{
 		GoogleMobileAd.Init();
-		GoogleMobileAd.OnInterstitialOpened += new Action(AdsManager.OnInterstitialIsOpened);
-		GoogleMobileAd.OnInterstitialClosed += new Action(AdsManager.OnInterstitialIsClosed);
+		GoogleMobileAd.OnInterstitialOpened += AdsManager.OnInterstitialIsOpened;
+		GoogleMobileAd.OnInterstitialClosed += AdsManager.OnInterstitialIsClosed;
 		GoogleMobileAd.AddKeyword("game");
 	}
 
