@@ -9,12 +9,12 @@ public class FitSpriteToScreen : MonoBehaviour
 
 	private void ResizeSpriteToScreen()
 	{
-		SpriteRenderer component = base.GetComponent<SpriteRenderer>();
+		SpriteRenderer spriteRenderer = base.GetComponent<SpriteRenderer>();
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
-		float x = component.sprite.bounds.size.x;
-		float y = component.sprite.bounds.size.y;
-		float num = Camera.main.orthographicSize * 2f;
-		float num2 = num / (float)Screen.height * (float)Screen.width;
-		base.transform.localScale = new Vector3(num2 / x, num / y, 1f);
+		float x = spriteRenderer.sprite.bounds.size.x;
+		float y = spriteRenderer.sprite.bounds.size.y;
+		float worldHeight = Camera.main.orthographicSize * 2f;
+		float worldWidth = worldHeight / Screen.height * Screen.width;
+		base.transform.localScale = new Vector3(worldWidth / x, worldHeight / y, 1f);
 	}
 }

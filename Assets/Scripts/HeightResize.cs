@@ -9,16 +9,16 @@ public class HeightResize : MonoBehaviour
 
 	private void ResizeHeight()
 	{
-		SpriteRenderer component = base.GetComponent<SpriteRenderer>();
-		if (component == null)
+		SpriteRenderer spriteRenderer = base.GetComponent<SpriteRenderer>();
+		if (spriteRenderer == null)
 		{
 			return;
 		}
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
-		float y = component.sprite.bounds.size.y;
-		float num = Camera.main.orthographicSize * 2f;
+		float y = spriteRenderer.sprite.bounds.size.y;
+		float worldHeight = Camera.main.orthographicSize * 2f;
 		Vector3 localScale = base.transform.localScale;
-		localScale.y = num / y;
+		localScale.y = worldHeight / y;
 		base.transform.localScale = localScale;
 	}
 }

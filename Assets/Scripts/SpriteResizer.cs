@@ -13,21 +13,21 @@ public class SpriteResizer : MonoBehaviour
 
 	private void Resize()
 	{
-		SpriteRenderer component = base.GetComponent<SpriteRenderer>();
-		if (component == null)
+		SpriteRenderer spriteRenderer = base.GetComponent<SpriteRenderer>();
+		if (spriteRenderer == null)
 		{
 			return;
 		}
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
-		float x = component.sprite.bounds.size.x;
-		float y = component.sprite.bounds.size.y;
-		float num = Camera.main.orthographicSize * 2f;
-		float num2 = num / (float)Screen.height * (float)Screen.width;
+		float x = spriteRenderer.sprite.bounds.size.x;
+		float y = spriteRenderer.sprite.bounds.size.y;
+		float worldHeight = Camera.main.orthographicSize * 2f;
+		float worldWidth = worldHeight / Screen.height * Screen.width;
 		Vector3 localScale = base.transform.localScale;
-		localScale.x = num2 / x;
+		localScale.x = worldWidth / x;
 		base.transform.localScale = localScale;
 		Vector3 localScale2 = base.transform.localScale;
-		localScale2.y = num / y;
+		localScale2.y = worldHeight / y;
 		base.transform.localScale = localScale2;
 	}
 }

@@ -9,17 +9,17 @@ public class WidthResize : MonoBehaviour
 
 	private void ResizeWidth()
 	{
-		SpriteRenderer component = base.GetComponent<SpriteRenderer>();
-		if (component == null)
+		SpriteRenderer spriteRenderer = base.GetComponent<SpriteRenderer>();
+		if (spriteRenderer == null)
 		{
 			return;
 		}
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
-		float x = component.sprite.bounds.size.x;
-		float num = Camera.main.orthographicSize * 2f;
-		float num2 = num / (float)Screen.height * (float)Screen.width;
+		float x = spriteRenderer.sprite.bounds.size.x;
+		float worldHeight = Camera.main.orthographicSize * 2f;
+		float worldWidth = worldHeight / Screen.height * Screen.width;
 		Vector3 localScale = base.transform.localScale;
-		localScale.x = num2 / x;
+		localScale.x = worldWidth / x;
 		base.transform.localScale = localScale;
 	}
 }
