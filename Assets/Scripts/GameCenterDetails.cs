@@ -18,7 +18,7 @@ public class GameCenterDetails : MonoBehaviour
 	{
 		if (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED)
 		{
-			SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.SubmitScore(leaderboardName, (long)score);
+			SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.SubmitScore(leaderboardName, score);
 		}
 		else
 		{
